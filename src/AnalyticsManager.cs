@@ -151,9 +151,9 @@ public class AnalyticsManager : SingletonMonobehaviour<AnalyticsManager> {
 			var parameters = new Dictionary<string, string>();
 			parameters.Add("Game Mode", mode.ToString());	
 			parameters.Add("Level Name", levelName);
-			// RaceMode adds score, orbs and diamonds, and TimeAttack adds only the time. Any other
+			// Adventure adds score, orbs and diamonds, and TimeAttack adds only the time. Any other
 			// mode sends just the mode and level name.
-			if (mode == GameMode.RaceMode) {
+			if (mode == GameMode.Adventure) {
 				parameters.Add("Score", score.ToString());
 				
 				var orbsFoundList = new List<OrbId>(orbsFound);
@@ -174,7 +174,7 @@ public class AnalyticsManager : SingletonMonobehaviour<AnalyticsManager> {
 			parameters.Add("Game Mode", mode.ToString());	
 			parameters.Add("Level Name", levelName);
 			// Uses the same mode split as TrackTwitterClicked.
-			if (mode == GameMode.RaceMode) {
+			if (mode == GameMode.Adventure) {
 				parameters.Add("Score", score.ToString());
 				
 				var orbsFoundList = new List<OrbId>(orbsFound);
@@ -207,7 +207,7 @@ public class AnalyticsManager : SingletonMonobehaviour<AnalyticsManager> {
 			parameters.Add("Game Mode", mode.ToString());
 			parameters.Add("Level Name", levelName);
 			// Uses the same mode split as TrackTwitterClicked.
-			if (mode == GameMode.RaceMode) {
+			if (mode == GameMode.Adventure) {
 				parameters.Add("Score", score.ToString());
 				
 				var orbsFoundList = new List<OrbId>(orbsFound);

@@ -26,6 +26,8 @@ public class LevelProps : MonoBehaviour
 	
 	public string Name = "New Level";
 	
+	public bool HasBeenUnlocked;
+	
 	[SerializeField]
 	List<LevelProps> _childLevels = new List<LevelProps>();
 	
@@ -97,7 +99,7 @@ public class LevelProps : MonoBehaviour
 			if ( _leftBonus != null )
 			{
 				// Walks backwards so removing a child keeps the lower indices valid.
-				for ( int i = _leftBonus.ChildLevels.Length - 1; i > 0 ; --i )
+				for ( int i = _leftBonus.ChildLevels.Length - 1; i >= 0 ; --i )
 				{
 					LevelProps child = _leftBonus.ChildLevels [ i ];
 					_leftBonus.RemoveChild( child );
@@ -141,7 +143,7 @@ public class LevelProps : MonoBehaviour
 			_rightBonus = value;
 			if ( _rightBonus != null )
 			{
-				for ( int i = _rightBonus.ChildLevels.Length - 1; i > 0 ; --i )
+				for ( int i = _rightBonus.ChildLevels.Length - 1; i >= 0 ; --i )
 				{
 					LevelProps child = _rightBonus.ChildLevels [ i ];
 					_rightBonus.RemoveChild( child );
