@@ -42,7 +42,9 @@ public class LevelPropsTests {
 		bonus.Parent = root;
 		var bonusChildren = new[] { Level(bonus), Level(bonus) };
 		var bonusOfBonus = Level();
+		Level(bonusOfBonus);
 		bonus.RightBonus = bonusOfBonus;
+		Assert.Empty(bonusOfBonus.ChildLevels);
 
 		level.LeftBonus = bonus;
 		Assert.Empty(bonus.ChildLevels);
