@@ -3,7 +3,7 @@ using UnityEngine.SocialPlatforms;
 using System.Collections.Generic;
 
 /// <summary>
-/// Keeps the feat counters in memory and stores them through RejectedPrefs under the keys below. It
+/// Keeps the feat counters in memory and stores them through PlayerPrefs under the keys below. It
 /// loads once in Awake and saves on every level load and on destroy.
 /// </summary>
 public class AchievementManager : SingletonMonobehaviour<AchievementManager> {
@@ -220,21 +220,21 @@ public class AchievementManager : SingletonMonobehaviour<AchievementManager> {
 		for (int i = 0; i < crashCounter.Count; i++) {
 			buffer += (int)crashCounter[i] + "," ;
 		}
-		RejectedPrefs.SetString(crashKey, buffer);
+		PlayerPrefs.SetString(crashKey, buffer);
 
-		RejectedPrefs.SetInt(magnetKey, magnetCounter);
-		RejectedPrefs.SetInt(deadKey, 	deadCounter);
-		RejectedPrefs.SetInt(diamondKey,diamondCounter);
-		RejectedPrefs.SetInt(bumperKey,	bumperCounter);
-		RejectedPrefs.SetInt(cannonKey,	cannonCounter);
-		RejectedPrefs.SetInt(puzzleKey,	puzzleCounter);
-		RejectedPrefs.SetInt(redbullKey,redbullCounter);
+		PlayerPrefs.SetInt(magnetKey, magnetCounter);
+		PlayerPrefs.SetInt(deadKey, 	deadCounter);
+		PlayerPrefs.SetInt(diamondKey,diamondCounter);
+		PlayerPrefs.SetInt(bumperKey,	bumperCounter);
+		PlayerPrefs.SetInt(cannonKey,	cannonCounter);
+		PlayerPrefs.SetInt(puzzleKey,	puzzleCounter);
+		PlayerPrefs.SetInt(redbullKey,redbullCounter);
 	}
 	
 	void Load() {
 		try{
 			crashCounter.Clear();
-			string buffer = RejectedPrefs.GetString(crashKey);
+			string buffer = PlayerPrefs.GetString(crashKey);
 			// RemoveEmptyEntries drops the piece after the trailing comma. If one entry fails to
 			// parse, types parsed before it are kept, the rest are skipped, and the int counters
 			// below still load.
@@ -246,13 +246,13 @@ public class AchievementManager : SingletonMonobehaviour<AchievementManager> {
 			Debug.LogError("Error while loading achievement status for CrashTypes. " + e);
 		}
 
-		magnetCounter	 	= 	RejectedPrefs.GetInt(magnetKey);
-		deadCounter 		= 	RejectedPrefs.GetInt(deadKey);
-		diamondCounter 		= 	RejectedPrefs.GetInt(diamondKey);
-		bumperCounter 		= 	RejectedPrefs.GetInt(bumperKey);
-		cannonCounter 		= 	RejectedPrefs.GetInt(cannonKey);
-		puzzleCounter 		= 	RejectedPrefs.GetInt(puzzleKey);
-		redbullCounter 		= 	RejectedPrefs.GetInt(redbullKey);
+		magnetCounter	 	= 	PlayerPrefs.GetInt(magnetKey);
+		deadCounter 		= 	PlayerPrefs.GetInt(deadKey);
+		diamondCounter 		= 	PlayerPrefs.GetInt(diamondKey);
+		bumperCounter 		= 	PlayerPrefs.GetInt(bumperKey);
+		cannonCounter 		= 	PlayerPrefs.GetInt(cannonKey);
+		puzzleCounter 		= 	PlayerPrefs.GetInt(puzzleKey);
+		redbullCounter 		= 	PlayerPrefs.GetInt(redbullKey);
 	}
 	
 	/// <summary>
