@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class LevelProps : MonoBehaviour
 {
 	/// <summary>
-	/// Children sit in ordered order in _childLevels and are doubly linked through _next/_previous;
+	/// Children sit in order in _childLevels and are doubly linked through _next/_previous;
 	/// bonus levels point to this level as Parent but are never in its child list.
 	/// </summary>
 	[SerializeField]
@@ -56,8 +56,7 @@ public class LevelProps : MonoBehaviour
 			_next = value;
 			if ( _next != null )
 			{
-				LevelProps toNext = this;
-				toNext._next._previous = toNext;
+				_next._previous = this;
 			}
 		}
 	}
@@ -73,8 +72,7 @@ public class LevelProps : MonoBehaviour
 			_previous = value;
 			if ( _previous != null )
 			{
-				LevelProps toPrevious = this;
-				toPrevious._previous._next = toPrevious;
+				_previous._next = this;
 			}
 		}
 	}
@@ -206,8 +204,6 @@ public class LevelProps : MonoBehaviour
 			_childLevels.Remove( child );
 			child._parent = null;
 			
-			LevelProps prevCached = child._next;
-			
 			if ( child._next != null )
 			{
 				child._next._previous = child._previous;
@@ -215,7 +211,7 @@ public class LevelProps : MonoBehaviour
 			
 			if ( child._previous != null )
 			{
-				child._previous._next = prevCached;
+				child._previous._next = child._next;
 			}
 			
 			child._next = null;
