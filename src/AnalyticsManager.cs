@@ -18,7 +18,7 @@ public class AnalyticsManager : SingletonMonobehaviour<AnalyticsManager> {
 	/// <summary>
 	/// The slow-device check is read on every call rather than cached.
 	/// </summary>
-	bool IsTrackingEnabled { get { return (SettingsManager.IsSlowDevice) ? false : true; } }
+	bool IsTrackingEnabled { get { return !SettingsManager.IsSlowDevice; } }
 
 	void InitFlurry() {
 		TrackGameStart();
