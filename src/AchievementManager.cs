@@ -92,7 +92,7 @@ public class AchievementManager : SingletonMonobehaviour<AchievementManager> {
 		// anything above 100 counts as well.
 		if (!IsAchievementCompleted(id) && (Mathf.Approximately(progress, 100f) || progress > 100f)) {
 			MarkAchievementAsUnlocked(id);
-			SingletonMonobehaviour<AudioManager>.Instance.PlayFX(AchievementSound);
+			AudioManager.Instance.PlayFX(AchievementSound);
 		}
 	}
 	
@@ -157,7 +157,7 @@ public class AchievementManager : SingletonMonobehaviour<AchievementManager> {
 			
 			// This is a ratio from 0 to 1, for example 3 unlocked of 4 locks gives 0.75. With no
 			// locks in the scene, the float division 0/0 gives NaN rather than throwing.
-			float progress = (float)numberOfLevelsUnlocked / (float)levelLocksInScene.Length;
+			float progress = (float)numberOfLevelsUnlocked / levelLocksInScene.Length;
 		}
 	}
 
